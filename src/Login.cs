@@ -31,6 +31,7 @@ public class Login : MonoBehaviour {
             return;
         }
         PlayGamesClientConfiguration config = new PlayGamesClientConfiguration.Builder().EnableSavedGames().Build();
+        PlayGamesPlatform.InitializeInstance(config);
         // Registers Play Games as the Social platform; this must happen before Authenticate.
         PlayGamesPlatform.Activate();
         // Success loads the Main scene; failure shows the retry button again so the player can
