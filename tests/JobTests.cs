@@ -172,33 +172,25 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void Buy_TakesThePriceAndKeepsCoinsAndStockForTheNextStart()
+    public void Buy_TakesThePriceWhileCoinsCoverIt_AndKeepsCoinsAndStockForTheNextStart()
     {
-        PlayerPrefs.SetInt("Coin", 120);
+        PlayerPrefs.SetInt("Coin", 100);
         StartGame();
         Click("ShopPanel/Kapur");
         Click("BuyButton");
-        Assert.Equal("70", Shown("CoinText"));
+        Assert.Equal("50", Shown("CoinText"));
         Assert.Equal("1", Shown("Kapur/stock/Text"));
-        StartGame();
-        Assert.Equal("70", Shown("CoinText"));
-        Assert.Equal("1", Shown("Kapur/stock/Text"));
-    }
-
-    [Fact]
-    public void Buy_WithExactlyThePriceLeavesNothing_AndWithLessChangesNothing()
-    {
-        PlayerPrefs.SetInt("Coin", 50);
-        StartGame();
-        Click("ShopPanel/Kapur");
         Click("BuyButton");
         Assert.Equal("0", Shown("CoinText"));
-        Assert.Equal("1", Shown("Kapur/stock/Text"));
+        Assert.Equal("2", Shown("Kapur/stock/Text"));
         string saved = Saved;
         Click("BuyButton");
         Assert.Equal("0", Shown("CoinText"));
-        Assert.Equal("1", Shown("Kapur/stock/Text"));
+        Assert.Equal("2", Shown("Kapur/stock/Text"));
         Assert.Equal(saved, Saved);
+        StartGame();
+        Assert.Equal("0", Shown("CoinText"));
+        Assert.Equal("2", Shown("Kapur/stock/Text"));
     }
 
     [Fact]
